@@ -1,6 +1,7 @@
 // Does the part of the game's scene files: builds the garage, the level preview and a level from
 // the game's classes, objects named and tagged as the scripts look them up, fields set as the
 // inspector would, blank placeholder textures.
+using System;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
@@ -12,16 +13,15 @@ public static class Scenes {
 		labels.Clear();
 		if(name == "garage") Garage();
 		else if(name == "preview") Preview();
+		else if(name == "ads") Make("GameAds").AddComponent<GameAds>();
 		else Level();
 	}
 
 	public static void Garage () {
 		TuningManager tuning = Cars(true, "preview");
 		GUITuningController gui = Make("GUITuning").AddComponent<GUITuningController>();
-		gui.tuningButtons = new GameObject[5];
-		gui.stuffIcons = new Image[3];
-		for (int i = 0; i < 5; i++) gui.tuningButtons[i] = Make(new[] { "BumperBtn", "WheelBtn", "GlushakBtn", "SpoilerBtn", "LowRideBtn" }[i]);
-		for (int i = 0; i < 3; i++) gui.stuffIcons[i] = Make("Slot" + i).AddComponent<Image>();
+		gui.tuningButtons = Array.ConvertAll(new[] { "BumperBtn", "WheelBtn", "GlushakBtn", "SpoilerBtn", "LowRideBtn" }, name => Make(name));
+		gui.stuffIcons = Array.ConvertAll(new[] { "Slot0", "Slot1", "Slot2" }, name => Make(name).AddComponent<Image>());
 		tuning.guiTuningCtrl = gui;
 		Button<SelectCar>("NextBtn").action = SelectCar.Action.Next;
 		Button<SelectCar>("PrevBtn").action = SelectCar.Action.Prev;
@@ -29,8 +29,8 @@ public static class Scenes {
 	}
 
 	public static void Preview () {
-		Label("LevelLabel", "", true);
 		Label("LoadingLabel", "Loading ...", true);
+		Label("LevelLabel", "", true);
 		PreviewSceneController preview = Make("PreviewScene").AddComponent<PreviewSceneController>();
 		preview.levels = new[] { "level1", "level2", "level3" };
 	}
@@ -40,8 +40,8 @@ public static class Scenes {
 		Button<AxisTouchButton>("CarAccelerator");
 		Button<AxisTouchButton>("CarBrakePedal");
 		Label("Timer", "", true).gameObject.AddComponent<Timer>().timeToWin = 60;
-		Make("StopBox").tag = "StopBox";
-		Make("StopBox").tag = "StopBox";
+		Make("StopBox", "StopBox");
+		Make("StopBox", "StopBox");
 		Make("Finish").AddComponent<FinishTrigger>().checkpoint = new bool[2];
 		Make("Checkpoint0").AddComponent<CheckpointTrigger>().id = 0;
 		Make("Checkpoint1").AddComponent<CheckpointTrigger>().id = 1;
@@ -50,11 +50,11 @@ public static class Scenes {
 		Button<ButtonFinish>("ButtonFinish").levelName = "preview";
 		Transform paused = Make("Paused").AddComponent<Paused>().transform;
 		Button<Continue>("Continue").transform.parent = paused;
-		Button<LoadLevel>("Menu").transform.parent = paused;
-		paused.FindChild("Menu").GetComponent<LoadLevel>().levelName = "garage";
+		LoadLevel menu = Button<LoadLevel>("Menu");
+		menu.levelName = "garage";
+		menu.transform.parent = paused;
 		Cars(false, "garage");
-		Make("CarCollider").tag = "CarCollider";
-		GameObject.Find("CarCollider").AddComponent<Collider>();
+		Make("CarCollider", "CarCollider").AddComponent<Collider>();
 	}
 
 	// Two car models with the mount points that TuningManager looks up, and their CarList.
@@ -94,7 +94,7 @@ public static class Scenes {
 		return parts;
 	}
 
-	static GameObject Make (string name) { return new GameObject(name); }
+	static GameObject Make (string name, string tag = "Untagged") { return new GameObject(name) { tag = tag }; }
 
 	static Transform Child (Transform parent, string name) {
 		Transform child = Make(name).transform;

@@ -67,7 +67,7 @@ public class MenuTests : GameTest {
 
 	[Fact]
 	public void AdsSceneAsksForAnInterstitial () {
-		new GameObject("Ads").AddComponent<GameAds>();
+		Application.LoadLevel("ads");
 		Assert.Equal(0, Chartboost.interstitialsAsked);
 		Run(0.25f);
 		Assert.Equal(1, Chartboost.interstitialsAsked);
