@@ -36,9 +36,10 @@ public class PreviewSceneController : MonoBehaviour {
 		}
 		
 		// Past the last playable entry, progress is clamped to levels.Length - 2 and the screen
-		// shows "Coming Soon"; currentLevel itself keeps the old value.
+		// shows "Coming Soon"; the last entry is the one loaded.
 		if(currentLevel >= levels.Length-1) {
 			PlayerPrefs.SetInt("playerLevel", (levels.Length - 2));
+			currentLevel = levels.Length - 1;
 
 			if(loadingLabelT) {
 				loadingLabelT.gameObject.GetComponent<GUIText>().text = "Coming Soon ...";

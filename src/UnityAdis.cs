@@ -1,3 +1,4 @@
+using System.Collections;
 using UnityEngine;
 using UnityEngine.Advertisements;
 
@@ -7,6 +8,8 @@ public class UnityAdis : MonoBehaviour {
 	public bool initUnityAds = false;
 	public bool showAdsImmediately = false;
 	public bool exitFromGameAfterShow= false;
+	//wait at start for an ad to be ready, as Initialize works in the background
+	public float waitForReady = 5f;
 	
 	[System.NonSerialized]
 	public bool initIsReady = false;
@@ -20,9 +23,15 @@ public class UnityAdis : MonoBehaviour {
 			   initIsReady = true;
 			   }
 		   
-		   // Show ads Immediately
-		   if(showAdsImmediately) ShowUnityAdis();
+		   // Show ads Immediately, once an ad is ready or waitForReady has passed
+		   if(showAdsImmediately) StartCoroutine("ShowWhenReady");
 	     }	
+
+	IEnumerator ShowWhenReady () {
+		float giveUpTime = Time.time + waitForReady;
+		while(!Advertisement.isReady() && Time.time < giveUpTime) yield return null;
+		ShowUnityAdis();
+		}
 
 
 

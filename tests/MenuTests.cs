@@ -32,21 +32,23 @@ public class MenuTests : GameTest {
 		Click("MoreApps");
 		Assert.Equal(0, Advertisement.shown);
 		Assert.Equal(1, Chartboost.moreAppsAsked);
-		Run(0.25f);
+		Run(0.5f);
 		Click("MoreApps");
 		Assert.Equal(1, Advertisement.shown);
 		Assert.Equal(2, Chartboost.moreAppsAsked);
 	}
 
 	[Fact]
-	public void UnityAdsInitializeAndShowAtStart () {
+	public void UnityAdsInitializeAndShowAtStartOnceReady () {
 		UnityAdis ads = new GameObject("Ads").AddComponent<UnityAdis>();
 		ads.GameId = "1234";
-		ads.initUnityAds = ads.showAdsImmediately = true;
+		ads.initUnityAds = ads.showAdsImmediately = ads.exitFromGameAfterShow = true;
 		Run(0.25f);
 		Assert.Equal("1234", Advertisement.gameId);
-		Assert.Equal(1, Advertisement.shown);
+		Assert.Equal(0, Advertisement.shown);
 		Assert.False(Engine.quit);
+		Run(0.25f);
+		Assert.Equal(1, Advertisement.shown);
 	}
 
 	[Fact]
@@ -57,9 +59,20 @@ public class MenuTests : GameTest {
 		Assert.True(Engine.quit);
 		Engine.quit = false;
 		Advertisement.Initialize("1234", false);
+		Run(0.25f);
 		ads.ShowUnityAdis();
 		Run(0.75f);
 		Assert.Equal(1, Advertisement.shown);
+		Assert.False(Engine.quit);
+		Run(0.25f);
+		Assert.True(Engine.quit);
+	}
+
+	[Fact]
+	public void AdsShownAtStartGiveUpAndQuitWhenNoAdGetsReady () {
+		UnityAdis ads = new GameObject("Ads").AddComponent<UnityAdis>();
+		ads.showAdsImmediately = ads.exitFromGameAfterShow = true;
+		Run(5);
 		Assert.False(Engine.quit);
 		Run(0.25f);
 		Assert.True(Engine.quit);
