@@ -9,9 +9,9 @@ public class Paused : MonoBehaviour {
 
 	void Start () {
 		// The pause menu children stay hidden until the game is paused.
-		foreach (Transform children in transform)
+		foreach (Transform child in transform)
 		{
-			children.gameObject.SetActive(false);
+			child.gameObject.SetActive(false);
 		}
 
 		InitGO();
@@ -45,9 +45,9 @@ public class Paused : MonoBehaviour {
 	/// </summary>
 	void Pause () {
 		ChartboostSDK.Chartboost.showInterstitial (ChartboostSDK.CBLocation.Default);
-		foreach (Transform children in transform)
+		foreach (Transform child in transform)
 		{
-			children.gameObject.SetActive(true);
+			child.gameObject.SetActive(true);
 		}
 
 		if(carAcceleratorT) {
@@ -71,9 +71,9 @@ public class Paused : MonoBehaviour {
 			// Repeated presses within 0.25 s schedule Pause more than once.
 			Invoke("Pause", 0.25f);
 		} else {
-			foreach (Transform children in transform)
+			foreach (Transform child in transform)
 			{
-				children.gameObject.SetActive(false);
+				child.gameObject.SetActive(false);
 			}
 
 			if(carAcceleratorT) {

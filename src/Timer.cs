@@ -76,7 +76,7 @@ public class Timer : MonoBehaviour {
 		 }
 
 		}else guiText.text = "Time: " + timeToWin.ToString("0.00");
-	}else guiText.text = "Time: " + Time.timeSinceLevelLoad.ToString("0.00");;
+	}else guiText.text = "Time: " + Time.timeSinceLevelLoad.ToString("0.00");
 	
 	}
 	
