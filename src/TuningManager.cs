@@ -128,13 +128,13 @@ public class TuningManager : MonoBehaviour {
 				{
 					// Parts not on the car are destroyed, and the shown ones are kept as the
 					// current parts.
-					if(!stuff.gameObject.activeSelf)
+					if(!stuff.activeSelf)
 					{
-						Destroy(stuff.gameObject);
+						Destroy(stuff);
 					}
 					else
 					{
-						SaveStuff(index++, stuff.gameObject);
+						SaveStuff(index++, stuff);
 					}
 				}
 			}
@@ -231,10 +231,10 @@ public class TuningManager : MonoBehaviour {
 	{
 		switch(currentTuning)
 		{
-			case TuningElementsEnum.bumpersEnum: foreach(GameObject stf in currentBumper) { if(stf) Destroy(stf.gameObject); } bumperRestore = index; break ;
-			case TuningElementsEnum.glushaksEnum: foreach(GameObject stf in currentGlushak) { if(stf) Destroy(stf.gameObject); } glushakRestore = index; break ;
-			case TuningElementsEnum.wheelsEnum: foreach(GameObject stf in currentWheel) { if(stf) Destroy(stf.gameObject); } wheelRestore = index; break ;
-			case TuningElementsEnum.spoilersEnum: foreach(GameObject stf in currentSpoiler) { if(stf) Destroy(stf.gameObject); } spoilerRestore = index; break ;
+			case TuningElementsEnum.bumpersEnum: foreach(GameObject stf in currentBumper) { if(stf) Destroy(stf); } bumperRestore = index; break ;
+			case TuningElementsEnum.glushaksEnum: foreach(GameObject stf in currentGlushak) { if(stf) Destroy(stf); } glushakRestore = index; break ;
+			case TuningElementsEnum.wheelsEnum: foreach(GameObject stf in currentWheel) { if(stf) Destroy(stf); } wheelRestore = index; break ;
+			case TuningElementsEnum.spoilersEnum: foreach(GameObject stf in currentSpoiler) { if(stf) Destroy(stf); } spoilerRestore = index; break ;
 			// Ride height has no spawned parts, so this returns before touching stuffs.
 			case TuningElementsEnum.lowridesEnum: SetRide(index); lowrideRestore = index; return ; 
 		}
