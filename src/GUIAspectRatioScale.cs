@@ -15,9 +15,9 @@ public class GUIAspectRatioScale : MonoBehaviour
 			if(sizeBy == SizeBy.Width) {
 				// With a width of 10 percent and a 200x100 texture, the scale is 0.1 by 0.05
 				// before the aspect correction.
-				scaleOnRatio1 = new Vector3(percent, percent * ((float)texture.height / (float)texture.width), 1);	
+				scaleOnRatio1 = new Vector2(percent, percent * ((float)texture.height / (float)texture.width));	
 			} else if(sizeBy == SizeBy.Height) {
-				scaleOnRatio1 = new Vector3(percent * ((float)texture.width / (float)texture.height), percent, 1);	
+				scaleOnRatio1 = new Vector2(percent * ((float)texture.width / (float)texture.height), percent);	
 			}
 		}
 		
